@@ -81,7 +81,10 @@ public class Host
                 GUI.tap = (float.Parse(word[1], CultureInfo.InvariantCulture), float.Parse(word[2], CultureInfo.InvariantCulture));
                 break;
             case "send":
-                scene.Where(script => script.GetType().GetMethod(word[1]) != null).ToList().ForEach(script => script.SendMessage(word[1], word.ElementAtOrDefault(2)));
+                foreach (var script in scene.Where(script => script.GetType().GetMethod(word[1]) != null))
+                {
+                    script.SendMessage(word[1], word.ElementAtOrDefault(2));
+                }
                 break;
             case "flag":
                 typeof(callingads).GetField(word[1]).SetValue(null, true);
