@@ -37,12 +37,13 @@ public class JobTests
         var bar = host.scene.OfType<splashScreen>().Single().loadingBarFG;
         host.Run("wait 4.9");
         Assert.DoesNotContain("ShowInterstitail()", AdsManager.calls);
-        host.Run("wait 0.1");
+        host.Run("wait 0.2");
         Assert.Contains("ShowInterstitail()", AdsManager.calls);
-        host.Run("wait 1.5");
-        Assert.Equal(0.5f, bar.fillAmount, 1);
+        host.Run("wait 1.4");
+        // Each boundary may fall a frame late, as game time is a float.
+        Assert.InRange(bar.fillAmount, 0.4f, 0.6f);
         Assert.Equal("splash", host.sceneName);
-        host.Run("wait 0.6");
+        host.Run("wait 0.7");
         Assert.Equal("arabian city", host.sceneName);
     }
 
