@@ -130,7 +130,9 @@ public class MainMenuScript : MonoBehaviour {
 					}
 			} else {
 					if (GUI.Button (new Rect (SW * 0.05f, SH * 0.72f,  SH * 0.2f, SH * 0.2f), musicOffText, mySkin.customStyles [3])) {
+							if ((PlayerPrefs.GetString ("SoundOn")) == "True") {
 							audio.PlayOneShot (buttonClick, 2);
+							}
 							PlayerPrefs.SetString ("MusicOn", "True");
 							PlayerPrefs.Save ();
 					}

@@ -116,10 +116,14 @@ public class JobTests
     [Theory]
     [InlineData("True")]
     [InlineData("False")]
-    public void PlayClicksOnlyWithSoundOnAndLoadsLevelOne(string sound)
+    public void PlayAndMusicOnClickOnlyWithSoundOnAndPlayLoadsLevelOne(string sound)
     {
         PlayerPrefs.SetString("SoundOn", sound);
+        PlayerPrefs.SetString("MusicOn", "False");
         var host = Scene("arabian city");
+        host.Run("tap 130 590");
+        Assert.Equal(sound == "True", output.ToString().Contains("sound:"));
+        output.GetStringBuilder().Clear();
         host.Run("tap 620 500");
         Assert.Equal(sound == "True", output.ToString().Contains("sound:"));
         Assert.Equal("1", host.sceneName);
