@@ -47,7 +47,6 @@ public class adInitialize : MonoBehaviour
     {
         // Restores normal time in case a paused scene left timeScale at 0.
         Time.timeScale = 1;
-        var ads = AdsManager.Instance;
         if (initializeOnce)
         {
             // Set before the banner is initialized below.
