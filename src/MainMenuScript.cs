@@ -29,8 +29,8 @@ public class MainMenuScript : MonoBehaviour {
 
 	void Start () {
 
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen awake on this menu.
-		Screen.sleepTimeout=-1;
+		// Keeps the screen awake on this menu.
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		quitad = false;
 		// Any stored value other than "False", including a missing key, becomes "True", so music
 		// and sound default to on and later checks see only these two strings.

@@ -99,6 +99,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     // Plain key=value lines in the program's output folder, read at first use and written by Save.
     public static class PlayerPrefs
     {
